@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Adds no members and behaves exactly as Interactable.
+/// </summary>
+public class LockedDoor : Interactable
+{
+}
