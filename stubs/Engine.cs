@@ -149,7 +149,15 @@ namespace UnityEngine
             set => euler = parent ? value - parent.eulerAngles : value;
         }
 
-        public Quaternion rotation { get => Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z); set => eulerAngles = value.eulerAngles; }
+        public Quaternion rotation
+        {
+            get
+            {
+                Vector3 angles = eulerAngles;
+                return Quaternion.Euler(angles.x, angles.y, angles.z);
+            }
+            set => eulerAngles = value.eulerAngles;
+        }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => euler += new Vector3(xAngle, yAngle, zAngle);
 

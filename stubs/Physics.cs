@@ -66,11 +66,8 @@ namespace UnityEngine
         /// </summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
         {
-            hitInfo = new RaycastHit
-            {
-                collider = Host.Colliders().Where(c => !c.isTrigger && !float.IsInfinity(c.Entry(origin, direction)))
-                    .OrderBy(c => c.Entry(origin, direction)).FirstOrDefault()
-            };
+            var hits = Host.Colliders().Where(c => !c.isTrigger).Select(c => (collider: c, distance: c.Entry(origin, direction)));
+            hitInfo = new RaycastHit { collider = hits.Where(h => !float.IsInfinity(h.distance)).OrderBy(h => h.distance).FirstOrDefault().collider };
             return hitInfo.collider;
         }
     }
