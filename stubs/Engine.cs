@@ -16,8 +16,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => o is not null;
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Active<T>().FirstOrDefault();
 
         /// <summary>
         /// Copies the original's object, its children and their components into the scene. Public fields
