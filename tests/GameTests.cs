@@ -149,6 +149,11 @@ public class GameTests
         Assert.DoesNotContain("EnemyDetection", output.ToString());
         Do("move Neighbour 360 0 4", "wait 0.5", "move Neighbour 360 0 3", "wait 0.5");
         Assert.Equal(1, Count(output.ToString(), "EnemyDetection plays"));
+        // As the start runs it: the first move comes before the neighbour's first look.
+        Scene.Build();
+        Host.Run(0.02f);
+        Do("move Player 0 0 -97", "wait 0.5");
+        Assert.Equal(2, Count(output.ToString(), "EnemyDetection plays"));
     }
 
     [Fact]
