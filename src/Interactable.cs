@@ -61,6 +61,8 @@ public class Interactable : MonoBehaviour
         }
         // The key is added immediately. The coroutine below only animates and hides mObject.
         gameManager.AddKeyToInventory(ObjectID);
+        interactionBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);
+        collectBtn.GetComponent<Button>().onClick.RemoveListener(onCollection);
 
         StartCoroutine(CollectObject(mObject));
     }
@@ -76,8 +78,8 @@ public class Interactable : MonoBehaviour
             {
                 playerCam = other.gameObject;
                 interactionBtn.SetActive(true);
-                // A listener is added on every entry and removed on exit, which keeps one listener
-                // per stay.
+                // A listener is added on every entry and removed on collection or exit, which keeps
+                // one listener per stay.
                 interactionBtn.GetComponent<Button>().onClick.AddListener(onCollection);
             }
             else
