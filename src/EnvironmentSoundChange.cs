@@ -5,7 +5,7 @@ public class EnvironmentSoundChange : MonoBehaviour
     public AudioSource exteriorSound;
     public AudioSource interiorSound;
 
-    private void OnAwake()
+    private void Awake()
     {
         exteriorSound.gameObject.SetActive(true);
     }
